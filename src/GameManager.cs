@@ -47,9 +47,8 @@ public class GameManager : MonoBehaviour {
 
         if (Trigger_Layer == "Sinais")
         {
-            // Capped at 4, but only the value 3 triggers the check, so a fourth signal before the
-            // timer ends stops it with cronometroEvento kept.
-            if (sinal < 4)
+            // Stops at 3, so a signal touched while the check is pending changes nothing.
+            if (sinal < 3)
             {
                 sinal++;
                 AudioSource.PlayClipAtPoint(etapa,this.transform.position);

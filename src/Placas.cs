@@ -28,7 +28,7 @@ public class Placas : MonoBehaviour {
 
         if (Trigger_Layer == "Heroi")
         {
-            // When sinal is 0 or 4, stepping on a plate does nothing.
+            // When sinal is 0, stepping on a plate does nothing.
             switch (aux.sinal)
             {
                 case 1:
