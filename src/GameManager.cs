@@ -57,9 +57,9 @@ public class GameManager : MonoBehaviour {
         else if (Trigger_Layer == "Charadas")
         {
             spriteCharadas.GetComponent<SpriteRenderer>().color = visivel;
-            // Touching another riddle while one is showing does not restart cronometroCharada, so
-            // it may hide sooner than four seconds.
+            // Touching another riddle while one is showing restarts the four seconds.
             ativaCronometroCharada = true;
+            cronometroCharada = 0;
         }
         else if (Trigger_Layer == "Portal")
         {
