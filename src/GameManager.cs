@@ -43,8 +43,6 @@ public class GameManager : MonoBehaviour {
 
         var Trigger_Layer = LayerMask.LayerToName(collision.gameObject.layer);
 
-        Charada aux = gameObject.GetComponent<Charada>();
-
         if (Trigger_Layer == "Sinais")
         {
             // Stops at 3, so a signal touched while the check is pending changes nothing.
